@@ -43,11 +43,12 @@ namespace X3000ServiceController
                 return ERROR_SUCCESS;
             }
 
-            // Lookup compares ServiceName exactly and case-sensitively, so a display name or
-            // different casing yields ERROR_SERVICE_DOES_NOT_EXIST. The using disposes the matched
+            // Lookup compares ServiceName ordinally and ignoring case, as the service manager does,
+            // so a display name yields ERROR_SERVICE_DOES_NOT_EXIST. The using disposes the matched
             // controller only.
             using (var controller = ServiceController.GetServices()
-                .FirstOrDefault(s => s.ServiceName == assemblyOrServicename))
+                .FirstOrDefault(s => string.Equals(s.ServiceName, assemblyOrServicename,
+                    StringComparison.OrdinalIgnoreCase)))
             {
                 if (controller == null)
                 {
